@@ -1,0 +1,16 @@
+using System.Threading.Tasks;
+using Xamarin.Forms;
+
+namespace Galmezo.Services
+{
+    /// <summary>
+    /// Shows a single-button alert on the app's current navigator page.
+    /// </summary>
+    public class DialogService
+    {
+        public async Task ShowMessage(string message, string title)
+        {
+            await ((Page)App.Navigator).DisplayAlert(title, message, "OK");
+        }
+    }
+}
