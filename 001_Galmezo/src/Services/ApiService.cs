@@ -7,6 +7,7 @@ using System.Text;
 using System.Threading.Tasks;
 
 using JALLAZO.Entities;
+using Constants = JALLAZO.Entities.Constants;
 
 using Galmezo.Models;
 

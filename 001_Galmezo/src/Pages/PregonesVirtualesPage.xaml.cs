@@ -1,0 +1,14 @@
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace Galmezo.Pages
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class PregonesVirtualesPage : ContentPage
+    {
+        public PregonesVirtualesPage()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,8 @@
+using Galmezo.Models;
+
+namespace Galmezo.ViewModels
+{
+    public class AsociacionViewModel : AsociacionItem
+    {
+    }
+}
