@@ -1,3 +1,4 @@
+using Galmezo.Infrastructure;
 using Galmezo.Pages;
 using Xamarin.Forms;
 
@@ -48,6 +49,7 @@ namespace Galmezo
         protected override void OnResume()
         {
             //Justo despues de que la aplicación vuelva a estar activa.
+            ((InstanceLocator)Resources["Locator"]).Main.RefreshCommand.Execute(null);
         }
     }
 }

@@ -91,6 +91,12 @@ namespace Galmezo.ViewModels
             this.navigationService = new NavigationService();
             this.apiService = new ApiService();
             this.InicioCommand = new Command(async () => await IniciarAsync(), () => true);
+            this.RefreshCommand = new Command(async () =>
+            {
+                this.IsOnResumeLoading = true;
+                await RefreshApp();
+                this.IsOnResumeLoading = false;
+            });
             this.Noticias = new ObservableCollection<NoticiaViewModel>();
             this.Eventos = new ObservableCollection<EventosViewModel>();
             this.Telefonos = new ObservableCollection<TelefonoViewModel>();
@@ -549,6 +555,7 @@ namespace Galmezo.ViewModels
             // The master page is set only after all the data has loaded, so its lists open already
             // filled.
             this.navigationService.SetMainPage("MasterPage");
+            this.GoToNofication();
             this.IsLoading = false;
         }
 
