@@ -125,9 +125,9 @@ namespace Dispositivo
         }
 
         /// <summary>
-        /// Waits for the work in progress (unless told not to), then shows what a renderer would make of the page on
-        /// screen: the welcome page while it is the main page, then the menu while it is presented,
-        /// else the navigator's current page.
+        /// Waits for the work in progress (unless told not to), then shows what a renderer would
+        /// make of the page on screen: the welcome page while it is the main page, then the menu
+        /// while it is presented, else the navigator's current page.
         /// </summary>
         public string Mostrar(bool esperar = true)
         {
