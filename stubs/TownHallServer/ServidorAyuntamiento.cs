@@ -78,10 +78,7 @@ namespace TownHallServer
         /// </summary>
         public static void Escribir(string fichero, Type tipo, object valor)
         {
-            using (var fs = File.Create(fichero))
-            {
-                new DataContractJsonSerializer(tipo).WriteObject(fs, valor);
-            }
+            File.WriteAllBytes(fichero, Serializar(tipo, valor));
         }
 
         static object Leer(Stream stream, Type tipo)
