@@ -82,13 +82,6 @@ namespace Dispositivo
                 case "tap" when n >= 1 && n <= this.filas.Count:
                     var fila = this.filas[n - 1];
                     fila.lista.NotifyRowTapped(fila.indice, fila.celda);
-                    if (fila.celda is ViewCell vista)
-                    {
-                        foreach (var toque in vista.View.GestureRecognizers.OfType<TapGestureRecognizer>())
-                        {
-                            toque.SendTapped(vista.View);
-                        }
-                    }
                     break;
                 case "press" when n >= 1 && n <= this.botones.Count:
                     this.botones[n - 1].SendClicked();
@@ -267,8 +260,6 @@ namespace Dispositivo
                     return fichero.File;
                 case StreamImageSource _:
                     return "foto";
-                case UriImageSource uri:
-                    return uri.Uri?.ToString();
                 default:
                     return fuente.ToString();
             }

@@ -72,8 +72,10 @@ namespace Galmezo.Tests
         {
             Arrancar();
             Orden(Abrir(4), "1. Concierto de Navidad | Fecha: 20/12/2026 - Hora: 19:00 | Iglesia | Villancicos", "2. Mercadillo | Fecha: 31/10/2026 - Hora: 11:00");
-            Guardar("SrvEventos", new List<EventosDto>());
-            Assert.DoesNotContain("Mercadillo", Ejecutar("refresh"));
+            Guardar("SrvEventos", new List<EventosDto> { new EventosDto { Titulo = "Belén viviente", Descripcion = "En las eras", Fecha = new DateTime(2026, 12, 24, 12, 0, 0), Hora = "18:30", Lugar = "Eras" } });
+            var agenda = Ejecutar("refresh");
+            Assert.Contains("1. Belén viviente | Fecha: 24/12/2026 - Hora: 18:30 | Eras | En las eras", agenda);
+            Assert.DoesNotContain("Mercadillo", agenda);
         }
 
         [Fact]
@@ -144,8 +146,10 @@ namespace Galmezo.Tests
             Arrancar();
             Orden(Abrir(16), "1. <imagen: restauranteEmp.png> | Asador Los Pinos | Teléfono: 91 000 10 04", "2. <imagen: barEmp.png> | Bar La Plaza",
                 "3. <imagen: hotelRuralEmp.png> | Hotel Rural El Castañar", "4. <imagen: tallerEmp.png> | Taller Mecánico | Teléfono: 91 000 10 03");
-            Guardar("SrvEmpresas", new List<EmpresasDto>());
-            Assert.DoesNotContain("Asador", Ejecutar("refresh"));
+            Guardar("SrvEmpresas", new List<EmpresasDto> { new EmpresasDto { IdTipoEmpresa = 9, Titulo = "Ferretería Gómez", Telefono = "91 000 10 05" } });
+            var guia = Ejecutar("refresh");
+            Assert.Contains("1. <imagen: tallerEmp.png> | Ferretería Gómez | Teléfono: 91 000 10 05", guia);
+            Assert.DoesNotContain("Asador", guia);
         }
 
         [Fact]
@@ -157,7 +161,7 @@ namespace Galmezo.Tests
             var senderismo = Abrir(13);
             Assert.Contains("1. <imagen: ", senderismo);
             var titulo = senderismo.Split('\n')[1].Split(" | ")[1];
-            Orden(Ejecutar("tap 1"), "== Ruta ==", titulo);
+            Orden(Ejecutar("tap 1"), "== Ruta ==", "<imagen: senderismo2.png>", titulo);
         }
 
         [Fact]

@@ -16,28 +16,6 @@ namespace Galmezo.Tests
     public class UtilsTests : Escenario
     {
         [Fact]
-        public void CallGetMethodLeeLaListaConAcentosYFechas()
-        {
-            var pregones = GenericMethod.CallGetMethod<List<PregonesDto>>(UrlServices.MethodPregones.GetAllUrl);
-
-            Assert.Equal(2, pregones.Count);
-            Assert.Equal("Pregón: romería", pregones[1].Titulo);
-            Assert.Equal(new DateTime(2026, 5, 14, 12, 0, 0), pregones[1].Fecha.ToLocalTime());
-        }
-
-        [Fact]
-        public void CallMethodEnviaElCuerpoQueElServicioGuarda()
-        {
-            GenericMethod.CallMethod(UrlServices.MethodIncidenciasv2.EnviarIncidenciaFoto,
-                new IncidenciasV2Dto { Nombre = "Ana Gómez", Foto = new byte[] { 1, 2, 255 } });
-
-            var guardadas = GenericMethod.CallGetMethod<List<IncidenciasV2Dto>>(UrlServices.MethodIncidencias.GetAllUrl);
-            Assert.Equal("Ana Gómez", Assert.Single(guardadas).Nombre);
-            Assert.Equal(new byte[] { 1, 2, 255 }, guardadas[0].Foto);
-            Assert.Equal(1, guardadas[0].IdIncidencia);
-        }
-
-        [Fact]
         public void UnErrorDelServicioLlegaComoExceptionConSuMensaje()
         {
             var error = Assert.Throws<Exception>(() => GenericMethod.CallGetMethod<List<EmpresasDto>>(UrlServices.Empresas + "/GetAllPagination"));

@@ -20,6 +20,7 @@ namespace Galmezo.ViewModels
             Titulo = item.Titulo;
             NivelDificultad = item.NivelDificultad;
             DescripcionRuta = item.DescripcionRuta;
+            Foto = item.Foto;
         }
     }
 }
