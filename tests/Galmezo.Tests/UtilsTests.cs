@@ -1,7 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Net.NetworkInformation;
 using System.Threading.Tasks;
+using Galmezo.Models;
 using JALLAZO.Entities;
 using JALLAZO.Entities.Constants;
 using JALLAZO.Utils.Enums;
@@ -35,6 +38,20 @@ namespace Galmezo.Tests
             var guardada = await ProxyController.ExecuteRequestWebServiceAsync(Enumerations.RestFulVerb.POST,
                 UrlServices.MethodIncidenciasv2.EnviarIncidenciaFoto, typeof(IncidenciasV2Dto), new IncidenciasV2Dto { Asunto = "Farola" });
             Assert.Contains("\"Asunto\":\"Farola\"", guardada);
+        }
+
+        [Fact]
+        public void ProxyControllerSueltaLaConexionTrasUnExitoQueNoEs200()
+        {
+            // The orders service answers 201: the response is not read, and must still be closed.
+            for (int i = 0; i < 10; i++)
+            {
+                ProxyController.ExecuteRequestWebService(Enumerations.RestFulVerb.POST, "http://orders.example/tables/Orders",
+                    typeof(Order), new Order { Title = "Leña" });
+            }
+            var abiertas = IPGlobalProperties.GetIPGlobalProperties().GetActiveTcpConnections()
+                .Count(x => x.RemoteEndPoint.Port == 80 && x.State == TcpState.Established);
+            Assert.True(abiertas < 10, abiertas + " conexiones siguen abiertas");
         }
     }
 }

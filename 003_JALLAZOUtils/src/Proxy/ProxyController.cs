@@ -36,7 +36,7 @@ namespace JALLAZO.Utils.Proxy
                 request.Timeout = int.MaxValue;
 
                 //Creates a response.
-                HttpWebResponse response = request.GetResponse() as HttpWebResponse;
+                using (HttpWebResponse response = request.GetResponse() as HttpWebResponse)
                 // GetResponse throws WebException for 4xx and 5xx codes, so this check only
                 // filters other success codes such as 201 or 204, which then return null.
                 if (response.StatusCode == HttpStatusCode.OK)
@@ -148,7 +148,7 @@ namespace JALLAZO.Utils.Proxy
                 }
 
                 //Creates a response.
-                HttpWebResponse response = request.GetResponse() as HttpWebResponse;
+                using (HttpWebResponse response = request.GetResponse() as HttpWebResponse)
                 // Non-200 success codes return null, which the caller then fails to deserialize.
                 if (response.StatusCode == HttpStatusCode.OK)
                 {
