@@ -130,7 +130,7 @@ namespace Galmezo.Services {
 					Foto = "asociacionsabinal.png"
 				},
 				new AsociacionItem {
-					IdAsociacion = 8,
+					IdAsociacion = 9,
 					Titulo = "Asociación de Cazadores",
 					Descripcion = "Asociación de Cazadores",
 					Foto = "asociacionEscudo.png"

@@ -185,8 +185,9 @@ namespace Galmezo.ViewModels
             // The bytes go to the backing field directly, so ImageAsBytes raises no change
             // notification here.
             using (var memoryStream = new MemoryStream())
+            using (var stream = file.GetStream())
             {
-                file.GetStream().CopyTo(memoryStream);
+                stream.CopyTo(memoryStream);
                 imageAsBytes = memoryStream.ToArray();
             }
         }

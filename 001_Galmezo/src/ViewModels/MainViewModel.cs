@@ -458,8 +458,8 @@ namespace Galmezo.ViewModels
         }
 
         /// <summary>
-        /// Each read returns a new command. It runs Start on the thread pool without setting
-        /// IsLoading and without changing the main page.
+        /// Each read returns a new command. It runs Start on the main thread, where the bound
+        /// collections may change, without setting IsLoading and without changing the main page.
         /// </summary>
         public ICommand StartCommand
         {
@@ -467,7 +467,7 @@ namespace Galmezo.ViewModels
             {
                 return new Command(async () =>
                 {
-                    await Task<bool>.Run(() =>
+                    await Device.InvokeOnMainThreadAsync(() =>
                     {
                         return Start();
                     });
