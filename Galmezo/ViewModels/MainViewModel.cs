@@ -34,7 +34,7 @@ namespace Galmezo.ViewModels
         bool _isRefreshingDondeDormir = false;
         bool _isRefreshingFarmacia = false;
         string mesGuardia = string.Empty;
-        private NoticiaViewModel _selectedItem;
+        private NoticiaViewModel _selectedItemNoticia;
         private RutaViewModel _selectedItemRuta;
         EmpresaViewModel _selectedItemEmpresaDondeDormir;
         AnunciosViewModel _selectedItemAnuncio;
@@ -298,17 +298,16 @@ namespace Galmezo.ViewModels
         }
 
         /// <summary>
-        /// The backing field is named _selectedItem, but it only holds news items. GoToPagina reads
-        /// it for "DetalleNoticiaPage".
+        /// GoToPagina reads the backing field for "DetalleNoticiaPage".
         /// </summary>
         public NoticiaViewModel SelectedItemNoticia
         {
-            get { return _selectedItem; }
+            get { return _selectedItemNoticia; }
             set
             {
-                _selectedItem = value;
+                _selectedItemNoticia = value;
 
-                if (_selectedItem == null)
+                if (_selectedItemNoticia == null)
                     return;
 
                 GoToPagina("DetalleNoticiaPage");
@@ -430,7 +429,7 @@ namespace Galmezo.ViewModels
             {
                 case ("DetalleNoticiaPage"):
                     {
-                        this.ViewModelDetalleNoticia = new DetalleNoticiaViewModel(this._selectedItem);
+                        this.ViewModelDetalleNoticia = new DetalleNoticiaViewModel(this._selectedItemNoticia);
                     }
                     break;
                 case ("DetalleRutaPage"):
@@ -480,7 +479,7 @@ namespace Galmezo.ViewModels
         /// searches for a news item. A message that contains "BANDO: " or "PREGÓN: " opens the
         /// pregones list. Any other text, or an empty message, does nothing.
         /// </summary>
-        private void GoToNofication()
+        private void GoToNotification()
         {
             // Saber si tengo noticia, pregon en el mensaje de notificación y poder ir a su detalle
             if (!String.IsNullOrEmpty(MessageNotification))
@@ -532,7 +531,7 @@ namespace Galmezo.ViewModels
             await CargarEventos();
             await CargarAnuncios();
             await CargarPregones();
-            await CargarEmpesas();
+            await CargarEmpresas();
             await CargarDondeComer();
             await CargarDondeDormir();
             await CargarFarmacia();
@@ -555,7 +554,7 @@ namespace Galmezo.ViewModels
             // The master page is set only after all the data has loaded, so its lists open already
             // filled.
             this.navigationService.SetMainPage("MasterPage");
-            this.GoToNofication();
+            this.GoToNotification();
             this.IsLoading = false;
         }
 
@@ -621,7 +620,7 @@ namespace Galmezo.ViewModels
                 return new Command(async () =>
                 {
                     IsRefreshingEmpresas = true;
-                    await CargarEmpesas();
+                    await CargarEmpresas();
                     IsRefreshingEmpresas = false;
                 });
             }
@@ -879,7 +878,7 @@ namespace Galmezo.ViewModels
             return true;
         }
 
-        private async Task<bool> CargarEmpesas()
+        private async Task<bool> CargarEmpresas()
         {
             //Conectamos con el servidor y nos devuelve una lista de elementos
             var info = await this.apiService.GetEmpresas();
@@ -1108,7 +1107,7 @@ namespace Galmezo.ViewModels
         }
 
         /// <summary>
-        /// This is the full load. It runs sequentially, one request at a time. CargarEmpesas must
+        /// This is the full load. It runs sequentially, one request at a time. CargarEmpresas must
         /// precede CargarDondeComer and CargarDondeDormir so that those two reuse its list instead
         /// of fetching again. Any loader that throws stops the remaining ones.
         /// </summary>
@@ -1124,7 +1123,7 @@ namespace Galmezo.ViewModels
             await this.CargarAnuncios();
             await this.CargarPregones();
             await this.CargarAsociaciones();
-            await this.CargarEmpesas();
+            await this.CargarEmpresas();
             await this.CargarDondeComer();
             await this.CargarDondeDormir();
             await this.CargarFarmacia();
