@@ -10,6 +10,7 @@ using JALLAZO.Entities;
 using Constants = JALLAZO.Entities.Constants;
 
 using Galmezo.Models;
+using Galmezo.ViewModels;
 
 using Newtonsoft.Json;
 using JALLAZO.Utils.Proxy;
@@ -145,17 +146,17 @@ namespace Galmezo.Services {
 		/// </summary>
 		public async Task<List<HorariosAutobusDto>> GetHorarioAutobusIda() {
 
-			// All timetable rows are fetched and then filtered on the client. IdDireccion 1 is the
-			// outbound list. GetHorarioAutobusVuelta uses 2 for the return list, so both methods
-			// depend on that numbering.
-			return GenericMethod.CallGetMethod<List<HorariosAutobusDto>> (Constants.UrlServices.MethodHorariosAutobus.GetAllUrl).Where (x => x.IdDireccion == 1).ToList ();
+			// All timetable rows are fetched and then filtered on the client. GalmezoMadrid is the
+			// outbound list. GetHorarioAutobusVuelta uses MadridGalmezo for the return list, so both
+			// methods depend on that numbering.
+			return GenericMethod.CallGetMethod<List<HorariosAutobusDto>> (Constants.UrlServices.MethodHorariosAutobus.GetAllUrl).Where (x => x.IdDireccion == MainViewModel.TipoDireccion.GalmezoMadrid).ToList ();
 		}
 
 		public async Task<List<HorariosAutobusDto>> GetHorarioAutobusVuelta() {
 
-			// Same request as GetHorarioAutobusIda, keeping only IdDireccion 2. A row with any
+			// Same request as GetHorarioAutobusIda, keeping only MadridGalmezo. A row with any
 			// other direction value appears in neither list.
-			return GenericMethod.CallGetMethod<List<HorariosAutobusDto>> (Constants.UrlServices.MethodHorariosAutobus.GetAllUrl).Where (x => x.IdDireccion == 2).ToList ();
+			return GenericMethod.CallGetMethod<List<HorariosAutobusDto>> (Constants.UrlServices.MethodHorariosAutobus.GetAllUrl).Where (x => x.IdDireccion == MainViewModel.TipoDireccion.MadridGalmezo).ToList ();
 		}
 
 		public async Task<List<FarmaciasDto>> GetFarmacia()

@@ -376,7 +376,7 @@ namespace Galmezo.ViewModels
             }
         }
         /// <summary>
-        /// The numbers here match the cases in GetDireccion (1 and 2).
+        /// GetDireccion and ApiService's timetable filters use these values.
         /// </summary>
         public static class TipoDireccion
         {
@@ -384,8 +384,8 @@ namespace Galmezo.ViewModels
             public const int MadridGalmezo = 2;
         }
         /// <summary>
-        /// The numbers here match the cases in ObtenerFotoEmpresa. Value 5 is defined in neither
-        /// place, and 16 to 19 only appear in ObtenerFotoEmpresa.
+        /// ObtenerFotoEmpresa's cases use these values. Value 5 is defined in neither place, and 16
+        /// to 19 appear there only as numbers.
         /// </summary>
         public static class TipoEmpresa
         {
@@ -1211,18 +1211,18 @@ namespace Galmezo.ViewModels
         }
 
         /// <summary>
-        /// This maps 1 and 2 to the two route labels and any other id to an empty string. The
-        /// values match the TipoDireccion constants.
+        /// This maps the two TipoDireccion values to their route labels and any other id to an
+        /// empty string.
         /// </summary>
         private string GetDireccion(int idDireccion)
         {
             string result = String.Empty;
             switch (idDireccion)
             {
-                case 1:
+                case TipoDireccion.GalmezoMadrid:
                     result = "Galmezo - Madrid";
                     break;
-                case 2:
+                case TipoDireccion.MadridGalmezo:
                     result = "Madrid - Galmezo";
                     break;
             }
@@ -1231,53 +1231,53 @@ namespace Galmezo.ViewModels
 
         /// <summary>
         /// This returns the image file for a company type. Unknown ids, including 5, fall back to
-        /// the default of "genericoEmp.png". Case 15 maps to that same default.
+        /// the default of "genericoEmp.png". Generico maps to that same default.
         /// </summary>
-        private string ObtenerFotoEmpresa(int IdTipoEmpresa)
+        private string ObtenerFotoEmpresa(int idTipoEmpresa)
         {
             string result = "genericoEmp.png";
-            switch (IdTipoEmpresa)
+            switch (idTipoEmpresa)
             {
-                case 1:
+                case TipoEmpresa.Bar:
                     result = "barEmp.png";
                     break;
-                case 2:
+                case TipoEmpresa.BarRestaurante:
                     result = "restauranteEmp.png";
                     break;
-                case 3:
+                case TipoEmpresa.Alimentacion:
                     result = "tiendaEmp.png";
                     break;
-                case 4:
+                case TipoEmpresa.HotelRural:
                     result = "hotelRuralEmp.png";
                     break;
-                case 6:
+                case TipoEmpresa.Empresa:
                     result = "empresaEmp.png";
                     break;
-                case 7:
+                case TipoEmpresa.Construccion:
                     result = "construccionEmp.png";
                     break;
-                case 8:
+                case TipoEmpresa.Tecnologia:
                     result = "tecnologiaEmp.png";
                     break;
-                case 9:
+                case TipoEmpresa.Taller:
                     result = "tallerEmp.png";
                     break;
-                case 10:
+                case TipoEmpresa.Peluqueria:
                     result = "peluqueriaEmp.png";
                     break;
-                case 11:
+                case TipoEmpresa.Estanco:
                     result = "estancoEmp.png";
                     break;
-                case 12:
+                case TipoEmpresa.Panaderia:
                     result = "panaderiaEmp.png";
                     break;
-                case 13:
+                case TipoEmpresa.Farmacia:
                     result = "farmaciaEmp.png";
                     break;
-                case 14:
+                case TipoEmpresa.Ayuntamiento:
                     result = "ayuntamientoEmp.png";
                     break;
-                case 15:
+                case TipoEmpresa.Generico:
                     result = "genericoEmp.png";
                     break;
                 case 16:
