@@ -4,7 +4,6 @@ using System;
 using System.Net.Http;
 using Xamarin.Forms.Xaml;
 using Xamarin.Forms;
-using JALLAZO.Entities;
 
 
 namespace Galmezo.Pages

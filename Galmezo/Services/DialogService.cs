@@ -10,7 +10,7 @@ namespace Galmezo.Services
     {
         public async Task ShowMessage(string message, string title)
         {
-            await ((Page)App.Navigator).DisplayAlert(title, message, "OK");
+            await App.Navigator.DisplayAlert(title, message, "OK");
         }
     }
 }

@@ -122,7 +122,6 @@ namespace JALLAZO.Utils.Proxy
                 request.Timeout = int.MaxValue;
 
                 DataContractJsonSerializer dc = new DataContractJsonSerializer(type);
-                object objectSerialize = data;
 
                 string body;
 
@@ -132,7 +131,7 @@ namespace JALLAZO.Utils.Proxy
                 {
                     using (StreamReader reader = new StreamReader(ms))
                     {
-                        dc.WriteObject(ms, objectSerialize);
+                        dc.WriteObject(ms, data);
                         // Must rewind after WriteObject, otherwise the reader starts at the end
                         // and the body is empty.
                         ms.Position = 0;
@@ -190,7 +189,6 @@ namespace JALLAZO.Utils.Proxy
                 request.Timeout = int.MaxValue;
 
                 DataContractJsonSerializer dc = new DataContractJsonSerializer(type);
-                object objectSerialize = data;
 
                 string body;
 
@@ -198,7 +196,7 @@ namespace JALLAZO.Utils.Proxy
                 {
                     using (StreamReader reader = new StreamReader(ms))
                     {
-                        dc.WriteObject(ms, objectSerialize);
+                        dc.WriteObject(ms, data);
                         ms.Position = 0;
                         body = reader.ReadToEnd();
                     }
